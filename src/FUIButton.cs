@@ -17,7 +17,7 @@ public class FUIButton : FUIWidget {
 	/// Disabled colour takes priority over pressed, so a pressed disabled button still shows
 	/// _DisabledColor.
 	/// </summary>
-	public void UpdateState ()
+	public virtual void UpdateState ()
 	{		
 		if (_IsEnabled)
 		{			

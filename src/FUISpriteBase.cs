@@ -56,6 +56,77 @@ public class FUISpriteBase : MonoBehaviour
 	{
 	}
 
+	/// <summary>
+	/// Builds the mesh as a grid of quads whose columns and rows lie at xs and ys within the
+	/// _Width x _Height rectangle placed by _Anchor, with texture coordinates at us and vs in pixels
+	/// from the sprite's corner on the atlas. Without a sprite there is no mesh.
+	/// </summary>
+	protected void BuildGrid(float[] xs, float[] ys, float[] us, float[] vs)
+	{
+		Init();
+
+		if (_Atlas == null || _Sprite == null)
+		{
+			_MeshFilter.mesh = null;
+			return;
+		}
+
+		Vector3 origin = Vector3.zero;
+		switch (_Anchor)
+		{
+		case EAnchor.CENTER:		origin = new Vector3(-_Width / 2.0f, -_Height / 2.0f, 0.0f); break;
+		case EAnchor.TOP_LEFT:		origin = new Vector3(0.0f, -_Height, 0.0f); break;
+		case EAnchor.TOP:			origin = new Vector3(-_Width / 2.0f, -_Height, 0.0f); break;
+		case EAnchor.TOP_RIGHT:		origin = new Vector3(-_Width, -_Height, 0.0f); break;
+		case EAnchor.LEFT:			origin = new Vector3(0.0f, -_Height / 2.0f, 0.0f); break;
+		case EAnchor.RIGHT:			origin = new Vector3(-_Width, -_Height / 2.0f, 0.0f); break;
+		case EAnchor.BOTTOM:		origin = new Vector3(-_Width / 2.0f, 0.0f, 0.0f); break;
+		case EAnchor.BOTTOM_RIGHT:	origin = new Vector3(-_Width, 0.0f, 0.0f); break;
+		}
+
+		int columns = xs.Length;
+		Vector3[] vertices = new Vector3[columns * ys.Length];
+		Color[] colors = new Color[vertices.Length];
+		Vector3[] normals = new Vector3[vertices.Length];
+		Vector2[] uv = new Vector2[vertices.Length];
+		int[] triangles = new int[(columns - 1) * (ys.Length - 1) * 6];
+		int t = 0;
+
+		for (int row = 0; row < ys.Length; row++)
+		{
+			for (int column = 0; column < columns; column++)
+			{
+				int i = row * columns + column;
+
+				vertices[i] = origin + new Vector3(xs[column], ys[row], 0.0f);
+				colors[i] = _Color;
+				normals[i] = -Vector3.forward;
+				uv[i] = new Vector2((_Sprite._Offset.x + us[column]) / _Atlas._TextureWidth, (_Sprite._Offset.y + vs[row]) / _Atlas._TextureHeight);
+
+				// Two clockwise triangles for the quad above and to the right of this vertex.
+				if (row > 0 && column > 0)
+				{
+					int below = i - columns;
+
+					triangles[t++] = below - 1;
+					triangles[t++] = i - 1;
+					triangles[t++] = i;
+					triangles[t++] = below - 1;
+					triangles[t++] = i;
+					triangles[t++] = below;
+				}
+			}
+		}
+
+		Mesh mesh = _MeshFilter.GetMeshForEdit();
+		mesh.vertices = vertices;
+		mesh.colors = colors;
+		mesh.normals = normals;
+		mesh.uv = uv;
+		mesh.triangles = triangles;
+		_MeshFilter.mesh = mesh;
+	}
+
 	public void ChangeColor(Color color)
 	{
 		_Color = color;
