@@ -22,16 +22,18 @@ namespace UnityEngine
                     foreach (var script in Scripts()) script.Call(message);
                 }
                 Time.time += deltaTime;
+                Input.EndFrame();
             }
         }
 
         /// <summary>
-        /// Empties the scene and sets the time back to 0, for a new scene.
+        /// Empties the scene, sets the time back to 0 and lets go of the input, for a new scene.
         /// </summary>
         public static void Reset()
         {
             GameObject._All.Clear();
             Time.deltaTime = Time.fixedDeltaTime = Time.time = 0f;
+            Input.Reset();
         }
 
         static List<MonoBehaviour> Scripts()

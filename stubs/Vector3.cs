@@ -12,6 +12,8 @@ namespace UnityEngine
             this.z = z;
         }
 
+        public float magnitude => (float)System.Math.Sqrt(x * x + y * y + z * z);
+
         public static Vector3 zero => new Vector3(0f, 0f, 0f);
 
         public static Vector3 forward => new Vector3(0f, 0f, 1f);
