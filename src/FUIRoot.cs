@@ -87,9 +87,11 @@ public class FUIRoot : MonoBehaviour
 				_Pressed.OnDragStart();
 			}
 
-			if (_Pressed._Dragging && (position - _LastPosition).magnitude > 0.0f)
+			Vector3 delta = position - _LastPosition;
+
+			if (_Pressed._Dragging && delta.magnitude > 0.0f)
 			{
-				_Pressed.OnDrag(position - _LastPosition);
+				_Pressed.OnDrag(delta);
 			}
 
 			_LastPosition = position;

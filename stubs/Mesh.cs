@@ -3,15 +3,17 @@ namespace UnityEngine
 {
     public class Mesh : Object
     {
-        public Vector3[] vertices { get; set; } = new Vector3[0];
+        public Vector3[] vertices { get; set; }
 
-        public Color[] colors { get; set; } = new Color[0];
+        public Color[] colors { get; set; }
 
-        public Vector3[] normals { get; set; } = new Vector3[0];
+        public Vector3[] normals { get; set; }
 
-        public Vector2[] uv { get; set; } = new Vector2[0];
+        public Vector2[] uv { get; set; }
 
-        public int[] triangles { get; set; } = new int[0];
+        public int[] triangles { get; set; }
+
+        public Mesh() => Clear();
 
         public void Clear()
         {
