@@ -41,6 +41,6 @@ public class CBarbell : MonoBehaviour {
         _LeftWeight.transform.localPosition = _LeftWeightPosition.WithX(_LeftWeightPosition.x - distance);
 
         _RightWeight.SetSize(size, size);
-        _RightWeight.transform.localPosition = _LeftWeightPosition.WithX(_RightWeightPosition.x + distance);
+        _RightWeight.transform.localPosition = _RightWeightPosition.WithX(_RightWeightPosition.x + distance);
     }
 }

@@ -12,4 +12,12 @@ public class FUIPlane : FUISpriteBase
 
 		BuildGrid(new[] { 0.0f, _Width }, new[] { 0.0f, _Height }, new[] { 0.0f, sprite._Dimensions.x }, new[] { 0.0f, sprite._Dimensions.y });
 	}
+
+	/// <summary>
+	/// Recolours the plane with its colour at the given alpha.
+	/// </summary>
+	public void SetAlpha(float alpha)
+	{
+		ChangeColor(_Color.WithAlpha(alpha));
+	}
 }

@@ -15,8 +15,21 @@ namespace UnityEngine
 
         public static float Cos(float f) => MathF.Cos(f);
 
+        public static float Sign(float f) => f >= 0f ? 1f : -1f;
+
+        public static float Atan2(float y, float x) => MathF.Atan2(y, x);
+
+        public static float Acos(float f) => MathF.Acos(f);
+
         public static int Clamp(int value, int min, int max) => Math.Clamp(value, min, max);
 
+        public static float Clamp(float value, float min, float max) => Math.Clamp(value, min, max);
+
         public static float Clamp01(float value) => Math.Clamp(value, 0f, 1f);
+
+        /// <summary>
+        /// From a to b by t, clamped to 0..1.
+        /// </summary>
+        public static float Lerp(float a, float b, float t) => a + (b - a) * Clamp01(t);
     }
 }

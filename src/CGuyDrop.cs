@@ -1,0 +1,6 @@
+/// <summary>
+/// A drop of the lifter; CGuy only declares its fields of this type.
+/// </summary>
+public class CGuyDrop
+{
+}
