@@ -33,10 +33,17 @@ public class CGuyFace : MonoBehaviour
 		Pop(_RightSide, _RightSize, _RightPop);
 	}
 
+	/// <summary>
+	/// Sizes the side by its pop; its mesh is rebuilt only when the size changes, not every frame.
+	/// </summary>
 	void Pop(FUISpriteBase side, Vector2 size, CAnimatedImpulse pop)
 	{
 		float scale = 1f + pop.GetValue() * _PopAmount;
-		side.SetSize(size.x * scale, size.y * scale);
+
+		if (side._Width != size.x * scale || side._Height != size.y * scale)
+		{
+			side.SetSize(size.x * scale, size.y * scale);
+		}
 	}
 
 	public void SetFall(bool fall)
