@@ -4,7 +4,7 @@ using UnityEngine;
 
 public class FUILayoutList : FUILayout {
     public List<FUILayout> _Items;
-    private float _Padding;
+    public float _Padding;
 
     [ContextMenu("Get Items")]
     public void GetItems() {
@@ -34,10 +34,10 @@ public class FUILayoutList : FUILayout {
 
             item.Layout();
             width = Mathf.Max(width, item._Dimensions.width);
+            // Padding goes between active items, before each but the first.
+            height += (itemcount > 0 ? this._Padding : 0.0f);
             item.transform.localPosition = new Vector3(0, -height, 0);
-            // Padding is added for any item at index above zero, even when the items before it
-            // were skipped as inactive.
-            height += (i > 0 ? this._Padding + item._Dimensions.height : item._Dimensions.height);
+            height += item._Dimensions.height;
 
             itemcount++;
         }

@@ -25,7 +25,7 @@ public class FUIRadialSprite : MonoBehaviour {
     }
 
     private void Start() {
-        this._Sprite = this._Atlas.GetSprite(this._SpriteGUID);
+        this._Sprite = this._Atlas != null ? this._Atlas.GetSprite(this._SpriteGUID) : null;
         this.CreateMesh();
     }
 
@@ -39,14 +39,14 @@ public class FUIRadialSprite : MonoBehaviour {
             Vector3 origin = Vector3.zero;
             switch (this._Anchor) {
             case EAnchor.CENTER:        origin = new Vector3(0.0f, 0.0f, 0.0f); break;
-            case EAnchor.TOP_LEFT:      origin = new Vector3(0.0f, -this._Height, 0.0f); break;
-            case EAnchor.TOP:           origin = new Vector3(-this._Width / 2.0f, -this._Height, 0.0f); break;
-            case EAnchor.TOP_RIGHT:     origin = new Vector3(-this._Width, -this._Height, 0.0f); break;
-            case EAnchor.LEFT:          origin = new Vector3(0.0f, -this._Height / 2.0f, 0.0f); break;
-            case EAnchor.RIGHT:         origin = new Vector3(-this._Width, -this._Height / 2.0f, 0.0f); break;
-            case EAnchor.BOTTOM_LEFT:   origin = new Vector3(0.0f, 0.0f, 0.0f); break;
-            case EAnchor.BOTTOM:        origin = new Vector3(-this._Width / 2.0f, 0.0f, 0.0f); break;
-            case EAnchor.BOTTOM_RIGHT:  origin = new Vector3(-this._Width, 0.0f, 0.0f); break;
+            case EAnchor.TOP_LEFT:      origin = new Vector3(this._Width / 2.0f, -this._Height / 2.0f, 0.0f); break;
+            case EAnchor.TOP:           origin = new Vector3(0.0f, -this._Height / 2.0f, 0.0f); break;
+            case EAnchor.TOP_RIGHT:     origin = new Vector3(-this._Width / 2.0f, -this._Height / 2.0f, 0.0f); break;
+            case EAnchor.LEFT:          origin = new Vector3(this._Width / 2.0f, 0.0f, 0.0f); break;
+            case EAnchor.RIGHT:         origin = new Vector3(-this._Width / 2.0f, 0.0f, 0.0f); break;
+            case EAnchor.BOTTOM_LEFT:   origin = new Vector3(this._Width / 2.0f, this._Height / 2.0f, 0.0f); break;
+            case EAnchor.BOTTOM:        origin = new Vector3(0.0f, this._Height / 2.0f, 0.0f); break;
+            case EAnchor.BOTTOM_RIGHT:  origin = new Vector3(-this._Width / 2.0f, this._Height / 2.0f, 0.0f); break;
             }
 
             Mesh mesh = CUtils.GetMeshForEdit(this._MeshFilter);

@@ -67,6 +67,7 @@ public class FUITextbox : FUIWidget
                 if (_Keyboard.done)
                 {
                     SetFocus(false);
+                    SetText(_Value);
                 }
             }
         }

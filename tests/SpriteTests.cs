@@ -56,6 +56,11 @@ public class SpriteTests : SceneTest
         Assert.Equal(new float[] { 0, 50, 50, 0 }, rim.Select(vertex => (float)System.Math.Round(vertex.y)));
         Assert.Equal(new[] { 0, 2, 1, 0, 3, 2, 0, 4, 3 }, mesh.triangles);
 
+        // Anchored at its bottom-left corner, the 100 x 100 rectangle's centre sits at (50, 50).
+        radial._Anchor = EAnchor.BOTTOM_LEFT;
+        Editor.RunContextMenu(radial, "Create Mesh");
+        Assert.Equal(new Vector3(50, 50), mesh.vertices[0]);
+
         Object.Destroy(radial.gameObject);
         Assert.True(mesh == null);
     }
