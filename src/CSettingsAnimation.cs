@@ -23,7 +23,7 @@ public class CSettingsAnimation : CInteractionBase
 		_RateString.Init();
 		_MailString.Init();
 		// Starts the text at the hidden height, _Flight.x; _Flight.y is the shown height.
-		_Text.transform.position = CUtils.WithY(_Text.transform.position, _Flight.x);
+		_Text.transform.position = _Text.transform.position.WithY(_Flight.x);
 		}
 
 	void FixedUpdate()
@@ -43,7 +43,7 @@ public class CSettingsAnimation : CInteractionBase
 			}
 		if (flag)
 			{
-			_Text.transform.position = CUtils.WithY(_Text.transform.position, Mathf.Lerp(_Flight.x, _Flight.y, _FlightAnimation.Evaluate(_Phase)));
+			_Text.transform.position = _Text.transform.position.WithY(Mathf.Lerp(_Flight.x, _Flight.y, _FlightAnimation.Evaluate(_Phase)));
 			// The title and prompt fade out as the panel comes in, and back in as it leaves.
 			_GameLogic._LogoText.SetAlpha(1f - _Phase);
 			_GameLogic._TapToPlay.SetAlpha(1f - _Phase);

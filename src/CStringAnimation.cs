@@ -18,7 +18,7 @@ public class CStringAnimation : MonoBehaviour
 	{
 		_IsDropped = false;
 		_Phase = 0f;
-		transform.position = CUtils.WithY(transform.position, _Heights.x);
+		transform.position = transform.position.WithY(_Heights.x);
 	}
 
 	void FixedUpdate()
@@ -29,7 +29,7 @@ public class CStringAnimation : MonoBehaviour
 
 		if (moving)
 		{
-			transform.position = CUtils.WithY(transform.position, Mathf.Lerp(_Heights.x, _Heights.y, _DropAnimation.Evaluate(_Phase)));
+			transform.position = transform.position.WithY(Mathf.Lerp(_Heights.x, _Heights.y, _DropAnimation.Evaluate(_Phase)));
 		}
 	}
 

@@ -49,7 +49,7 @@ public class FUIRadialSprite : MonoBehaviour {
             case EAnchor.BOTTOM_RIGHT:  origin = new Vector3(-this._Width / 2.0f, this._Height / 2.0f, 0.0f); break;
             }
 
-            Mesh mesh = CUtils.GetMeshForEdit(this._MeshFilter);
+            Mesh mesh = this._MeshFilter.GetMeshForEdit();
             // Atlas pixel rect converted to 0..1 texture coordinates.
             Vector2 offset = new Vector2(this._Sprite._Offset.x / this._Atlas._TextureWidth, this._Sprite._Offset.y / this._Atlas._TextureHeight);
             Vector2 dimensions = new Vector2(this._Sprite._Dimensions.x / this._Atlas._TextureWidth, this._Sprite._Dimensions.y / this._Atlas._TextureHeight);
@@ -143,6 +143,6 @@ public class FUIRadialSprite : MonoBehaviour {
 
     public void OnDestroy() {
         this.Init();
-        CUtils.DestroyMesh(_MeshFilter);
+        _MeshFilter.DestroyMesh();
     }
 }
