@@ -31,7 +31,7 @@ public class CBarbell : MonoBehaviour {
     {
         // Fraction of the way to full size, clamped to 0..1. With _BricksForMaxSize 10, 5 bricks
         // give 0.5 and 20 bricks still give 1.
-        float percentage = Mathf.Clamp01((float)brickCount / (float)_BricksForMaxSize);
+        float percentage = Mathf.Clamp01((float)brickCount / _BricksForMaxSize);
         float size = Mathf.Lerp(_MinSize, _MaxSize, percentage);
         // Each weight moves outward by half of the size it has gained. With min 1, max 3 and 0.5,
         // the size is 2 and each weight moves 0.5.

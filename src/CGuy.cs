@@ -107,7 +107,7 @@ public class CGuy : MonoBehaviour {
     }
 
     void Update() {
-        _Balance = Mathf.Lerp( _Balance, _TargetBalance, _Damping * Time.deltaTime ); ;
+        _Balance = Mathf.Lerp( _Balance, _TargetBalance, _Damping * Time.deltaTime );
         SetBalance( _Balance );
     }
 

@@ -38,7 +38,7 @@ public class FUIRadialSprite : MonoBehaviour {
         if (this._Atlas != null && this._Sprite != null) {
             Vector3 origin = Vector3.zero;
             switch (this._Anchor) {
-            case EAnchor.CENTER:        origin = new Vector3(0.0f, 0.0f, 0.0f); break;
+            case EAnchor.CENTER:        origin = Vector3.zero; break;
             case EAnchor.TOP_LEFT:      origin = new Vector3(this._Width / 2.0f, -this._Height / 2.0f, 0.0f); break;
             case EAnchor.TOP:           origin = new Vector3(0.0f, -this._Height / 2.0f, 0.0f); break;
             case EAnchor.TOP_RIGHT:     origin = new Vector3(-this._Width / 2.0f, -this._Height / 2.0f, 0.0f); break;
@@ -59,7 +59,7 @@ public class FUIRadialSprite : MonoBehaviour {
             Vector3[] normals = new Vector3[vertices.Length];
             Vector2[] uv = new Vector2[vertices.Length];
 
-            vertices[0] = new Vector3(0.0f, 0.0f, 0.0f) + origin;
+            vertices[0] = origin;
             colors[0] = this._Color;
             normals[0] = -Vector3.forward;
             uv[0] = new Vector2(dimensions.x / 2.0f, dimensions.y / 2.0f) + offset;
