@@ -20,9 +20,9 @@ public class CScale : MonoBehaviour
 		SetBalance(_Balance);
 		}
 
-	private void SetBalance(float _Balance)
+	private void SetBalance(float balance)
 		{
-		float angle = -_Balance * _AngleRatio;
+		float angle = -balance * _AngleRatio;
 		_ShoulderPivot.transform.localRotation = Quaternion.Euler(0f, 0f, angle);
 		// Arms counter-rotate by the same angle so the pans stay level while the shoulder tilts.
 		_LeftPivot.transform.localRotation = Quaternion.Euler(0f, 0f, -angle);

@@ -28,20 +28,20 @@ public class CSettingsAnimation : CInteractionBase
 
 	void FixedUpdate()
 		{
-		bool flag = false;
+		bool moving = false;
 		if (_IsVisible)
 			{
-			// The flag is read before the phase advances, so the frame that reaches 1 or 0 still
+			// moving is read before the phase advances, so the frame that reaches 1 or 0 still
 			// applies the final position and alpha, then updates stop.
-			flag = _Phase < 1f;
+			moving = _Phase < 1f;
 			_Phase = CUtils.UpdateProgress(_Phase, _PeriodVisible);
 			}
 		else
 			{
-			flag = _Phase > 0f;
+			moving = _Phase > 0f;
 			_Phase = CUtils.UpdateProgress(_Phase, -_PeriodInvisible);
 			}
-		if (flag)
+		if (moving)
 			{
 			_Text.transform.position = _Text.transform.position.WithY(Mathf.Lerp(_Flight.x, _Flight.y, _FlightAnimation.Evaluate(_Phase)));
 			// The title and prompt fade out as the panel comes in, and back in as it leaves.

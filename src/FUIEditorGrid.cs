@@ -72,8 +72,8 @@ public class FUIEditorGrid : FUILayout
 		}
 				
 		// Row count rounds up: 7 items in 3 columns gives 3 rows.
-		float cellHeight = _CellHeight * (_Columns > 0 ? k / _Columns + (k > 0 && k % _Columns != 0 ? 1 : 0) : 1.0f);
-		_Dimensions = new Rect(0f, -cellHeight, _CellWidth * ((_Columns > 0 && k >= _Columns) ? _Columns : k), cellHeight);
+		float height = _CellHeight * (_Columns > 0 ? k / _Columns + (k > 0 && k % _Columns != 0 ? 1 : 0) : 1.0f);
+		_Dimensions = new Rect(0f, -height, _CellWidth * ((_Columns > 0 && k >= _Columns) ? _Columns : k), height);
 		
 		base.Layout();
 	}

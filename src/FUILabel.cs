@@ -78,12 +78,12 @@ public class FUILabel : MonoBehaviour {
         // The measurement object is looked up by name once and cached; if it is missing, the text
         // is stored but never pushed to the TextMesh.
         if (this._Measurement == null) {
-            GameObject gameObject = GameObject.Find("_LabelMeasurement");
-            if (gameObject == null) {
+            GameObject measurementObject = GameObject.Find("_LabelMeasurement");
+            if (measurementObject == null) {
                 Debug.LogError("Can't find gameobject \"_LabelMeasurement\" with component FUILabelMeasurement!");
                 return;
             }
-            this._Measurement = gameObject.GetComponent<FUILabelMeasurement>();
+            this._Measurement = measurementObject.GetComponent<FUILabelMeasurement>();
         }
 
         this._Measurement.UpdateText(this);
